@@ -71,8 +71,9 @@ public static class Scene {
 		menu.NotEnoughCoins = new GameObject ("NotEnoughCoins");
 		return menu;
 	}
+	public static Transform Level(LevelSelection menu, int index) => menu.LevelSelctionPanel.transform.GetChild (2).GetChild (index);
 	public static void Click(LevelSelection menu, int level){
-		EventSystem.current.currentSelectedGameObject = menu.LevelSelctionPanel.transform.GetChild (2).GetChild (level - 1).gameObject;
+		EventSystem.current.currentSelectedGameObject = Level (menu, level - 1).gameObject;
 		menu._LevelSelection (level);
 	}
 }

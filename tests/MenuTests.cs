@@ -25,8 +25,6 @@ public class MenuTests {
 		return output.ToString ();
 	}
 
-	Transform Level(int index) => menu.LevelSelctionPanel.transform.GetChild (2).GetChild (index);
-
 	[Fact]
 	public void StartScrollsShowsOwnedAndOpensStore(){
 		PlayerPrefs.SetInt ("levels", 9);
@@ -43,8 +41,8 @@ public class MenuTests {
 	public void UpdateShowsCashAndOpensSavedLevels(){
 		menu.gameObject.SendMessage ("Update");
 		Assert.Equal ("700", menu.Cash.text);
-		Assert.True (Level (3).GetComponent<Button> ().interactable && Level (3).GetChild (0).gameObject.activeSelf);
-		Assert.False (Level (4).GetComponent<Button> ().interactable);
+		Assert.True (Scene.Level (menu, 3).GetComponent<Button> ().interactable && Scene.Level (menu, 3).GetChild (0).gameObject.activeSelf);
+		Assert.False (Scene.Level (menu, 4).GetComponent<Button> ().interactable);
 	}
 
 	[Fact]
@@ -54,7 +52,7 @@ public class MenuTests {
 		Scene.Click (menu, 2);
 		Assert.Equal ("100", menu.coinsText.text);
 		Assert.Equal ("Level 2", menu.LevelNumText.text);
-		Assert.Same (Level (1), menu.LevelSelctionPanel.transform.GetChild (1).GetComponent<SmoothFollow> ().target);
+		Assert.Same (Scene.Level (menu, 1), menu.LevelSelctionPanel.transform.GetChild (1).GetComponent<SmoothFollow> ().target);
 	}
 
 	[Fact]
