@@ -21,10 +21,7 @@ for (int i = 1; i <= 2; i++) {
 	Console.WriteLine ("Cash " + PlayerPrefs.GetInt ("cash") + ", player" + i + " " + PlayerPrefs.GetInt ("player" + i));
 }
 menu.rewardVideo ();
-GameObject loading = new GameObject ("Loading");
-loading.AddComponent<StageSelection> ();
-loading.AddComponent<StageSelectionScreen> ();
-loading.SendMessage ("startLoading");
+Scene.Loading ().SendMessage ("startLoading");
 
 public static class Scene {
 	static GameObject Make(string name, GameObject parent, bool active = true){
@@ -70,6 +67,12 @@ public static class Scene {
 		menu.CharacterPrice = new int[] { 0, 500, 1000 };
 		menu.NotEnoughCoins = new GameObject ("NotEnoughCoins");
 		return menu;
+	}
+	public static GameObject Loading(){
+		GameObject loading = new GameObject ("Loading");
+		loading.AddComponent<StageSelection> ();
+		loading.AddComponent<StageSelectionScreen> ();
+		return loading;
 	}
 	public static Transform Level(LevelSelection menu, int index) => menu.LevelSelctionPanel.transform.GetChild (2).GetChild (index);
 	public static void Click(LevelSelection menu, int level){

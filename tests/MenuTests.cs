@@ -87,9 +87,7 @@ public class MenuTests {
 	[Fact]
 	public void RewardVideoAndStage(){
 		Assert.Contains ("Reward_Video_Show 2", Output (menu.rewardVideo));
-		GameObject loading = new GameObject ("Loading");
-		loading.AddComponent<StageSelection> ();
-		loading.AddComponent<StageSelectionScreen> ();
+		GameObject loading = Scene.Loading ();
 		string stages = Output (() => { for (int i = 0; i < 100; i++) loading.SendMessage ("startLoading"); });
 		Assert.Equal ("01234", string.Concat (stages.Where (char.IsDigit).Distinct ().Order ()));
 	}
