@@ -28,8 +28,7 @@ public class LevelSelection : MonoBehaviour {
 
 	void Start(){
 		// Scroll follows progress: 9 saved levels give 9/18 = 0.5.
-		float nm = ((float)PlayerPrefs.GetInt ("levels") /18f);
-		LevelRect.GetComponent<ScrollRect> ().horizontalNormalizedPosition = nm;
+		LevelRect.GetComponent<ScrollRect> ().horizontalNormalizedPosition = PlayerPrefs.GetInt ("levels") /18f;
 		_init_Store ();
 		if (isStore) {
 			GamePlayDesign ("store");
@@ -71,8 +70,7 @@ public class LevelSelection : MonoBehaviour {
 		if (currentLevel > 0) {
 			LevelSelctionPanel.transform.parent.parent.gameObject.SetActive (false);
 
-			float nm = ((float)PlayerPrefs.GetInt ("levels") /20f);
-			LevelRect.GetComponent<ScrollRect> ().horizontalNormalizedPosition = nm;
+			LevelRect.GetComponent<ScrollRect> ().horizontalNormalizedPosition = PlayerPrefs.GetInt ("levels") /20f;
 			// Maps the level to a difficulty slot: levels 1-5 use 0, 6-8 use 1, 9-12 use 2, 13-15
 			// use 3, 16-18 use 4, and any higher level uses 5, so difficultySettings needs at
 			// least six entries.
