@@ -116,8 +116,7 @@ public class LevelSelection : MonoBehaviour {
 			PlayerPrefs.SetInt ("player"+index,1);
 			_init_Store ();
 		} else {
-			GameObject a = Instantiate (NotEnoughCoins,Vector3.zero,Quaternion.identity);
-			Destroy (a, 4);
+			Destroy (Instantiate (NotEnoughCoins,Vector3.zero,Quaternion.identity), 4);
 		}
 	}
 	public void GamePlayDesign(string name){
